@@ -328,11 +328,20 @@ namespace Krest
 
 		private void GameForm_Load(object sender, System.EventArgs e)
 		{
+			// The arrows are hooked once per form: the left arrow runs StartTheGame again.
+			rightArrow.MouseDown += new MouseEventHandler(rightArrow_MouseDown);
+			rightArrow.MouseUp += new MouseEventHandler(rightArrow_MouseUp);
+			leftArrow.MouseDown += new MouseEventHandler(leftArrow_MouseDown);
+			leftArrow.MouseUp += new MouseEventHandler(leftArrow_MouseUp);
 			StartTheGame();
 		}
 
 		private void GameForm_Closed(object sender, System.EventArgs e)
 		{
+			// Resetting set_up_complete makes the next GameForm build its boards from scratch,
+			// because that value is static and shared. The close box and the right arrow both
+			// end here.
+			set_up_complete = 0;
 			ShowMF();
 		}
 
@@ -403,8 +412,8 @@ namespace Krest
 		}
 
 		/// <summary>
-		/// set_up_complete 0 builds the N x N board and adds its controls. Later calls reset only
-		/// the cells listed in history, then enable the whole board again.
+		/// set_up_complete 0 builds the N x N board, adds its controls and starts an empty history.
+		/// Later calls reset only the cells listed in history, then enable the whole board again.
 		/// </summary>
 		private void Game1SetUp()
 		{
@@ -413,6 +422,7 @@ namespace Krest
 				case 0:
 				{
 					ob = new Game1[N][];
+					history_st = 0;
 					try
 					{
 						for (int x = 0;x<N;x++)
@@ -575,6 +585,13 @@ namespace Krest
 					{
 						diag13 += obT[x][x].mean;
 						diag14 += obT[x*(-1) + 4][x].mean;
+						// On the five-cell diagonals the fifth cell pushes out the first, so the
+						// sums cover cells 0..3 at x = 3 and cells 1..4 at x = 4.
+						if(x == 4)
+						{
+							diag13 -= obT[0][0].mean;
+							diag14 -= obT[4][0].mean;
+						}
 						diag15 += obT[x][x+1].mean;
 						diag16 += obT[x*(-1) + 3][x].mean;
 						diag17 += obT[4-x][x+1].mean;
@@ -598,6 +615,12 @@ namespace Krest
 						line3 += obT[x][y].mean;
 						uworinazvania += obT[x][y].mean;
 						line4 += obT[y][x].mean;
+						// Likewise a row or column wins with its first four or its last four cells.
+						if(y == 4)
+						{
+							line3 -= obT[x][0].mean;
+							line4 -= obT[0][x].mean;
+						}
 						if(line3 == 4 || line4 == 4 || diag13 == 4 || diag14 == 4)
 						{
 							winner_is = cross;
@@ -989,14 +1012,10 @@ namespace Krest
 
             rightArrow.Image = Properties.Resources.g12_arrow_right;
             rightArrow.Location = new Point(196, 259);
-            rightArrow.MouseDown += new MouseEventHandler(rightArrow_MouseDown);
-            rightArrow.MouseUp += new MouseEventHandler(rightArrow_MouseUp);
             rightArrow.Size = new Size(40, 20);
 
             leftArrow.Image = Properties.Resources.g12_arrow_left;
             leftArrow.Location = new Point(149, 259);
-            leftArrow.MouseDown += new MouseEventHandler(leftArrow_MouseDown);
-            leftArrow.MouseUp += new MouseEventHandler(leftArrow_MouseUp);
             leftArrow.Size = new Size(40, 20);
 
             Controls.Add(topPIC);
@@ -1017,8 +1036,8 @@ namespace Krest
 		/// </summary>
 		public void StartTheGame()
 		{
-            // start() adds new background and arrow controls and hooks their handlers again on
-            // every call, and the left arrow calls this method again.
+            // start() adds a new background on every call, and the left arrow calls this method
+            // again.
             start();
             game_is_over = false;
             winner_is = "";
@@ -1102,9 +1121,6 @@ namespace Krest
         {
             rightArrow.Image = Krest.Properties.Resources.g12_arrow_right;
             rightArrow.Refresh();
-            // Resetting set_up_complete makes the next GameForm build its boards from scratch,
-            // because that value is static and shared.
-            set_up_complete = 0;
             // Stops sudoku generation if it is still running before the form closes.
             if (gen != null)
                 gen.Abort();
