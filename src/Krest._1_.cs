@@ -797,7 +797,8 @@ namespace Krest
 
 		/// <summary>
 		/// The board is 9 x 9 with a row of nine digit buttons below it. The clues are filled on
-		/// the thread gen, which GenerateTable and the close arrow end with Abort.
+		/// the thread gen, which GenerateTable and the close arrow end with Abort. The UI thread
+		/// waits for gen, so the two never touch the cells at once.
 		/// </summary>
 		public void SudokuSetUp()
 		{
@@ -818,6 +819,8 @@ namespace Krest
 			hintPB.Size = new Size(80,20);
 			hintPB.Location = new Point(5,259);
 			hintPB.Image = Krest.Properties.Resources.g4_help_off;
+			// hintPB is static and outlives the form, so its static handler is hooked only once.
+			hintPB.Click -= new EventHandler(hintPB_Click);
 			hintPB.Click += new EventHandler(hintPB_Click);
 			this.Controls.Add(hintPB);
 			hintPB.BringToFront();
@@ -851,10 +854,11 @@ namespace Krest
 				MessageBox.Show("Ошибка расстановки");
 			}
 			gen.Start();
+			gen.Join();
 		}
 
 		/// <summary>
-		/// Places random digits 1..8 in cells 0..8 until difficulty clues remain. A digit that
+		/// Places random digits 1..9 in cells 0..8 until difficulty clues remain. A digit that
 		/// clashes with its row, column or 3x3 box is removed again, and complete is not counted.
 		/// </summary>
 		private static void GenerateTable()
@@ -874,14 +878,15 @@ namespace Krest
 				int x = (int)(xrnd.NextDouble() * 100 % 100);
 				int y = (int)(yrnd.NextDouble() * 2000 % 2000);
 				int g = (int)(grnd.NextDouble() * 30000 % 30000);
-				// Each value is reduced to 0..9. A 9 on any of them, or a digit of 0, throws the
+				// Each value is reduced to 0..9. A 9 on x or y, or a digit of 0, throws the
 				// attempt away.
 				x %= 10;
 				y %= 10;
 				g %= 10;
-				if(x!=9 && y!=9 && g!=9 && g!=0 && su[x][y].num==0)
+				if(x!=9 && y!=9 && g!=0 && su[x][y].num==0)
 				{
-					// These controls were created on the UI thread and are changed here from gen.
+					// These controls were created on the UI thread and are changed here from gen,
+					// while the UI thread waits in SudokuSetUp.
 					su[x][y].num = g;
 					su[x][y].pt = new Point(x,y);
 					su[x][y].Pic(2);
@@ -973,7 +978,7 @@ namespace Krest
 				}
 		}
 
-		private void hintPB_Click(object sender,EventArgs e)
+		private static void hintPB_Click(object sender,EventArgs e)
 		{
 			hintPressed = 1;
 			if(hint)
