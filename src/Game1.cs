@@ -226,10 +226,13 @@ namespace Krest
 					}
 					break;
 			}
-            // The move is recorded even when the cell was already played or the game type is
-            // neither 1 nor 2, so one cell can appear in the history more than once.
-            GameForm.history[GameForm.history_st] = coord;
-            GameForm.history_st++;
+            // Only moves on a 3x3 or 5x5 board are recorded: the restart button and the counter
+            // of the arrow puzzle are cells too.
+            if (g == 1 || g == 2)
+            {
+                GameForm.history[GameForm.history_st] = coord;
+                GameForm.history_st++;
+            }
 		}
 		
 		/// <summary>

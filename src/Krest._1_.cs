@@ -83,7 +83,8 @@ namespace Krest
 		{
 			GameForm.restart_button.Enabled = true;
 			// The empty slot (direct 0) never moves. An arrow with no empty slot within two steps
-			// in its direction does nothing, but the restart button is already enabled.
+			// in its direction, the board's end included, does nothing, but the restart button is
+			// already enabled.
 			switch(direct)
 			{
 				case 0:
@@ -91,16 +92,16 @@ namespace Krest
 				case -1:
 					{
 						// Moving up takes the neighbour above if it is empty, otherwise jumps one
-						// arrow to the slot two above. tag is the index in b, so tag-1 or tag-2
-						// below zero throws IndexOutOfRangeException; nothing here catches it.
-						if(b[tag-1].direct == 0)
+						// arrow to the slot two above. tag is the index in b, so a slot above
+						// index 0 is not looked at.
+						if(tag > 0 && b[tag-1].direct == 0)
 						{
 							b[tag].ToClear();
 							b[tag-1].Image = new Bitmap(UpArrow);
 							b[tag-1].direct = -1;
 							return;
 						}
-						else if(b[tag-2].direct == 0)
+						else if(tag > 1 && b[tag-2].direct == 0)
 						{
 							b[tag].ToClear();
 							b[tag-2].Image = new Bitmap(UpArrow);
@@ -112,15 +113,15 @@ namespace Krest
 				case 1:
 					{
 						// Moving down mirrors the up case: step to tag+1 if empty, else jump to
-						// tag+2. Past index 6 of the seven-slot board this throws.
-						if(b[tag+1].direct == 0)
+						// tag+2, within the seven-slot board.
+						if(tag < b.Length-1 && b[tag+1].direct == 0)
 						{
 							b[tag].ToClear();
 							b[tag+1].Image = new Bitmap(DownArrow);
 							b[tag+1].direct = 1;
 							return;
 						}
-						else if(b[tag+2].direct == 0)
+						else if(tag < b.Length-2 && b[tag+2].direct == 0)
 						{
 							b[tag].ToClear();
 							b[tag+2].Image = new Bitmap(DownArrow);
@@ -342,6 +343,9 @@ namespace Krest
 			// because that value is static and shared. The close box and the right arrow both
 			// end here.
 			set_up_complete = 0;
+			// The restart button is static and is hooked again by the next BrainCrash form.
+			restart_button.MouseDown -= new MouseEventHandler(restart_button_MouseDown);
+			restart_button.MouseUp -= new MouseEventHandler(restart_button_MouseUp);
 			ShowMF();
 		}
 
