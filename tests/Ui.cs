@@ -29,10 +29,12 @@ namespace Krest.Tests
 
         public static void Click(Control c) { Raise(c, "OnClick", EventArgs.Empty); }
 
+        /// <summary>A whole click on a picture button: down, click, up.</summary>
         public static void Press(Control c)
         {
             MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0);
             Raise(c, "OnMouseDown", e);
+            Raise(c, "OnClick", e);
             Raise(c, "OnMouseUp", e);
         }
 
@@ -58,8 +60,8 @@ namespace Krest.Tests
         }
 
         /// <summary>
-        /// Shows the form modally, as the menu does, runs the body inside its message loop and
-        /// closes it. An exception in the body is thrown again here.
+        /// Shows the form modally, as the menu does, runs the body inside its message loop once it
+        /// is shown and closes it. An exception in the body is thrown again here.
         /// </summary>
         public static void Modal(Form f, Action body)
         {
@@ -73,10 +75,26 @@ namespace Krest.Tests
                 catch (Exception e) { error = e; }
                 if (f.Visible) f.Close();
             };
-            t.Start();
+            f.Shown += delegate { t.Start(); };
             f.ShowDialog();
             t.Stop();
             if (error != null) throw new Exception(error.Message, error);
+        }
+
+        /// <summary>
+        /// Plays one game of the given type on a GameForm, as the menu starts it, answering its
+        /// message boxes with the given button. Returns what the boxes said.
+        /// </summary>
+        public static Boxes Game(int gametype, Action<GameForm, Boxes> body, string answer = "OK")
+        {
+            using (Boxes boxes = new Boxes())
+            {
+                boxes.Answer = answer;
+                GameForm.gametype = gametype;
+                GameForm f = new GameForm();
+                Modal(f, () => body(f, boxes));
+                return boxes;
+            }
         }
     }
 
