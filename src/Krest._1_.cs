@@ -823,6 +823,7 @@ namespace Krest
 			hintPB.Size = new Size(80,20);
 			hintPB.Location = new Point(5,259);
 			hintPB.Image = Krest.Properties.Resources.g4_help_off;
+			hint = false;
 			// hintPB is static and outlives the form, so its static handler is hooked only once.
 			hintPB.Click -= new EventHandler(hintPB_Click);
 			hintPB.Click += new EventHandler(hintPB_Click);
@@ -834,6 +835,7 @@ namespace Krest
 				for(int x=0;x<N;x++)
 				{
 					su[x] = new Sudoku[N];
+					this.Controls.Remove(suBUT[x]);
 					suBUT[x] = new suBT(x);
 					suBUT[x].Size = new Size(size,size);
 					suBUT[x].Location = new Point(ptX + sdvig*x,ptY);

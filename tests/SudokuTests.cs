@@ -64,7 +64,7 @@ namespace Krest.Tests
         }
 
         [Test]
-        public void HintHidesRowAndColumnDigitsAndTogglesOnceAfterASecondSetup()
+        public void HintHidesRowAndColumnDigitsAndIsOffAfterASecondSetup()
         {
             Ui.Game(4, (f, b) =>
             {
@@ -83,8 +83,24 @@ namespace Krest.Tests
                 }
 
                 Ui.Press(Ui.Get<PictureBox>(f, "leftArrow"));
+                Assert.IsFalse(GameForm.hint, "a new setup leaves the hint off");
                 Ui.Click(GameForm.hintPB);
-                Assert.IsFalse(GameForm.hint);
+                Assert.IsTrue(GameForm.hint);
+                int hidden = 0;
+                foreach (Sudoku[] column in GameForm.su)
+                    foreach (Sudoku c in column)
+                    {
+                        if (c.num != 0) continue;
+                        Ui.Click(c);
+                        foreach (suBT d in GameForm.suBUT)
+                        {
+                            if (d.Visible) continue;
+                            hidden++;
+                            foreach (Control o in f.Controls)
+                                Assert.IsFalse(o is suBT && o.Visible && o.Location == d.Location, "old button under digit {0}", d.amount);
+                        }
+                    }
+                Assert.Greater(hidden, 0);
             });
         }
     }
