@@ -68,10 +68,9 @@ namespace Krest.Tests
         {
             Ui.Game(4, (f, b) =>
             {
-                bool before = GameForm.hint;
+                Assert.IsFalse(GameForm.hint);
                 Ui.Click(GameForm.hintPB);
-                Assert.AreNotEqual(before, GameForm.hint);
-                if (!GameForm.hint) Ui.Click(GameForm.hintPB);
+                Assert.IsTrue(GameForm.hint);
                 Sudoku cell = EmptyCell();
                 Ui.Click(cell);
                 for (int d = 1; d <= 9; d++)
