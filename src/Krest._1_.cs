@@ -801,8 +801,8 @@ namespace Krest
 
 		/// <summary>
 		/// The board is 9 x 9 with a row of nine digit buttons below it. The clues are filled on
-		/// the thread gen, which GenerateTable and the close arrow end with Abort. The UI thread
-		/// waits for gen, so the two never touch the cells at once.
+		/// the form's own thread, since they are its controls; gen is made but not started, so
+		/// the Abort calls in GenerateTable and the close arrow find nothing running.
 		/// </summary>
 		public void SudokuSetUp()
 		{
@@ -859,8 +859,7 @@ namespace Krest
 			{
 				MessageBox.Show("Ошибка расстановки");
 			}
-			gen.Start();
-			gen.Join();
+			GenerateTable();
 		}
 
 		/// <summary>
@@ -891,8 +890,7 @@ namespace Krest
 				g %= 10;
 				if(x!=9 && y!=9 && g!=0 && su[x][y].num==0)
 				{
-					// These controls were created on the UI thread and are changed here from gen,
-					// while the UI thread waits in SudokuSetUp.
+					// These controls were created on the UI thread, and SudokuSetUp runs this there.
 					su[x][y].num = g;
 					su[x][y].pt = new Point(x,y);
 					su[x][y].Pic(2);
@@ -1132,7 +1130,8 @@ namespace Krest
         {
             rightArrow.Image = Krest.Properties.Resources.g12_arrow_right;
             rightArrow.Refresh();
-            // Stops sudoku generation if it is still running before the form closes.
+            // SudokuSetUp fills the clues on this thread and never starts gen, so this finds
+            // nothing running.
             if (gen != null)
                 gen.Abort();
             Close();

@@ -19,33 +19,39 @@ namespace Krest.Tests
         public void GenerationPlacesDifficultyCluesWithNoClash()
         {
             bool nine = false;
-            Ui.Game(4, (f, b) =>
+            // The clues go into controls of the form, so they must be set on its thread.
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
             {
-                for (int run = 0; run < 5; run++)
+                Ui.Game(4, (f, b) =>
                 {
-                    if (run > 0) Ui.Press(Ui.Get<PictureBox>(f, "leftArrow"));
-                    int clues = 0;
-                    for (int x = 0; x < 9; x++)
-                        for (int y = 0; y < 9; y++)
-                        {
-                            Sudoku c = GameForm.su[x][y];
-                            if (c.num == 0) continue;
-                            clues++;
-                            nine |= c.num == 9;
-                            Assert.That(c.num, Is.InRange(1, 9));
-                            Assert.IsFalse(c.Enabled);
-                            for (int z = 0; z < 9; z++)
+                    for (int run = 0; run < 5; run++)
+                    {
+                        if (run > 0) Ui.Press(Ui.Get<PictureBox>(f, "leftArrow"));
+                        int clues = 0;
+                        for (int x = 0; x < 9; x++)
+                            for (int y = 0; y < 9; y++)
                             {
-                                Assert.IsTrue(z == y || GameForm.su[x][z].num != c.num, "row");
-                                Assert.IsTrue(z == x || GameForm.su[z][y].num != c.num, "column");
-                                Sudoku box = GameForm.su[x / 3 * 3 + z / 3][y / 3 * 3 + z % 3];
-                                Assert.IsTrue(box == c || box.num != c.num, "box");
+                                Sudoku c = GameForm.su[x][y];
+                                if (c.num == 0) continue;
+                                clues++;
+                                nine |= c.num == 9;
+                                Assert.That(c.num, Is.InRange(1, 9));
+                                Assert.IsFalse(c.Enabled);
+                                for (int z = 0; z < 9; z++)
+                                {
+                                    Assert.IsTrue(z == y || GameForm.su[x][z].num != c.num, "row");
+                                    Assert.IsTrue(z == x || GameForm.su[z][y].num != c.num, "column");
+                                    Sudoku box = GameForm.su[x / 3 * 3 + z / 3][y / 3 * 3 + z % 3];
+                                    Assert.IsTrue(box == c || box.num != c.num, "box");
+                                }
                             }
-                        }
-                    Assert.AreEqual(GameForm.difficulty, clues);
-                }
-                Assert.AreEqual(5, b.Count("Setup complete"));
-            });
+                        Assert.AreEqual(GameForm.difficulty, clues);
+                    }
+                    Assert.AreEqual(5, b.Count("Setup complete"));
+                });
+            }
+            finally { Control.CheckForIllegalCrossThreadCalls = false; }
             Assert.IsTrue(nine, "9 is a clue digit");
         }
 
