@@ -447,6 +447,15 @@ namespace Krest {
                     gamerVScomp.Checked = true;
                     break;
             }
+            //кнопка выбирается в соответствии с текущей сложностью судоку
+            switch (GameForm.difficulty) {
+                case 23:
+                    mediumRB.Checked = true;
+                    break;
+                case 19:
+                    hardRB.Checked = true;
+                    break;
+            }
         }
 
         /// <summary>

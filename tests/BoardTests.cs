@@ -112,6 +112,11 @@ namespace Krest.Tests
             Ui.Get<RadioButton>(op, "hardRB").Checked = true;
             Assert.AreEqual(19, GameForm.difficulty);
             op.Close();
+            op = new Options();
+            op.Show();
+            Assert.IsTrue(Ui.Get<RadioButton>(op, "hardRB").Checked, "the difficulty in use is shown again");
+            Assert.AreEqual(19, GameForm.difficulty);
+            op.Close();
         }
     }
 }
