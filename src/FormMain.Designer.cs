@@ -6,7 +6,7 @@ namespace Krest
 {
     static class Program
     {
-        [MTAThread]
+        [STAThread]
         static void Main()
         {
             Application.Run(new MainForm());

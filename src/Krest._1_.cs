@@ -319,6 +319,7 @@ namespace Krest
 		{
 			Krest.Options _op = new Krest.Options(this);
 			_op.ShowDialog();
+			_op.Dispose();
 		}
 
 		private void ShowMF()
@@ -665,8 +666,8 @@ namespace Krest
 		/// <summary>
 		/// On the first call (num_of_attempts 0) it creates the restart button and the counter and
 		/// hooks their events once. Later calls only advance the counter and show a message at 5,
-		/// 12 and 20 tries; the 20th closes the form. Both paths then add seven fresh slots: three
-		/// down arrows, an empty slot and three up arrows.
+		/// 12 and 20 tries; the 20th closes the form. Both paths then take the old slots off the form
+		/// and add seven fresh ones: three down arrows, an empty slot and three up arrows.
 		/// </summary>
 		public void BrainSetUp()
 		{
@@ -714,6 +715,7 @@ namespace Krest
 					{
 						for(int x=0;x<3;x++)
 						{
+							this.Controls.Remove(bo[x]);
 							bo[x] = new Brain(1,x+1);
 							bo[x].Size = new Size(size,size);
 							bo[x].Location = new Point(ptX,ptY + x*sdvig);
@@ -721,6 +723,7 @@ namespace Krest
 							this.Controls.Add(bo[x]);
 							bo[x].BringToFront();
 						}
+						this.Controls.Remove(bo[3]);
 						bo[3] = new Brain(0,4);
 						bo[3].Size = new Size(size,size);
 						bo[3].Location = new Point(ptX,ptY + 3*sdvig);
@@ -729,6 +732,7 @@ namespace Krest
 						bo[3].BringToFront();
 						for(int x=4;x < 7;x++)
 						{
+							this.Controls.Remove(bo[x]);
 							bo[x] = new Brain(-1,x+1);
 							bo[x].Size = new Size(size,size);
 							bo[x].Location = new Point(ptX,ptY + x*sdvig);

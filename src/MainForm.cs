@@ -63,6 +63,7 @@ namespace Krest
             // fields, not into this form.
             Options _op = new Options(this);
             _op.ShowDialog();
+            _op.Dispose();
         }
 
         /// <summary>
