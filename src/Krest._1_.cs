@@ -838,6 +838,7 @@ namespace Krest
 			{
 				for(int x=0;x<N;x++)
 				{
+					if(su[x] != null) foreach(Sudoku old in su[x]) this.Controls.Remove(old);
 					su[x] = new Sudoku[N];
 					this.Controls.Remove(suBUT[x]);
 					suBUT[x] = new suBT(x);
@@ -1013,9 +1014,11 @@ namespace Krest
 		{
 		}
         
+        // One background per form, since start() runs on every restart.
+        PictureBox backgrnd = new PictureBox();
+
         void start()
         {
-            PictureBox backgrnd = new PictureBox();
             backgrnd.Image = Properties.Resources.title_backgrndMAIN;
             backgrnd.Location = new Point(0, 0);
             backgrnd.Size = new Size(240, 320);
@@ -1049,8 +1052,7 @@ namespace Krest
 		/// </summary>
 		public void StartTheGame()
 		{
-            // start() adds a new background on every call, and the left arrow calls this method
-            // again.
+            // The left arrow calls this method again; start() then adds no new controls.
             start();
             game_is_over = false;
             winner_is = "";

@@ -82,9 +82,11 @@ namespace Krest.Tests
             Ui.Game(4, (f, b) =>
             {
                 PictureBox left = Ui.Get<PictureBox>(f, "leftArrow");
+                int controls = f.Controls.Count;
                 Ui.Press(left);
                 Ui.Press(left);
                 Assert.AreEqual(3, b.Count("Setup complete"));
+                Assert.AreEqual(controls, f.Controls.Count, "a restart replaces the controls");
             });
         }
 
