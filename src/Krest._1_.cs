@@ -711,11 +711,11 @@ namespace Krest
 						}
 					}
 
+					foreach(Brain old in bo) this.Controls.Remove(old);
 					try
 					{
 						for(int x=0;x<3;x++)
 						{
-							this.Controls.Remove(bo[x]);
 							bo[x] = new Brain(1,x+1);
 							bo[x].Size = new Size(size,size);
 							bo[x].Location = new Point(ptX,ptY + x*sdvig);
@@ -723,7 +723,6 @@ namespace Krest
 							this.Controls.Add(bo[x]);
 							bo[x].BringToFront();
 						}
-						this.Controls.Remove(bo[3]);
 						bo[3] = new Brain(0,4);
 						bo[3].Size = new Size(size,size);
 						bo[3].Location = new Point(ptX,ptY + 3*sdvig);
@@ -732,7 +731,6 @@ namespace Krest
 						bo[3].BringToFront();
 						for(int x=4;x < 7;x++)
 						{
-							this.Controls.Remove(bo[x]);
 							bo[x] = new Brain(-1,x+1);
 							bo[x].Size = new Size(size,size);
 							bo[x].Location = new Point(ptX,ptY + x*sdvig);
