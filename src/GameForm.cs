@@ -485,8 +485,8 @@ namespace Krest
 		/// </summary>
 		public static bool CheckTheGame(Game1[][] obT)
 		{
-			int steamate3 = 25;
-			int steamate4 = 29;
+			int stalemate3 = 25;
+			int stalemate4 = 29;
 			try
 			{
 				int line3=0,line4=0,diag13=0,diag14=0,full_amount=0;
@@ -528,7 +528,7 @@ namespace Krest
 					// keep adding up.
 					line3 = 0;
 					line4 = 0;
-					if(full_amount == steamate3 || full_amount == steamate4)
+					if(full_amount == stalemate3 || full_amount == stalemate4)
 					{
 						BlockArray();
 						game_is_over = true;
@@ -575,11 +575,11 @@ namespace Krest
 		/// </summary>
 		public static bool CheckTheGame5(Game1[][] obT)
 		{
-			int steamate3 = 73;
-			int steamate4 = 77;
+			int stalemate3 = 73;
+			int stalemate4 = 77;
 			try
 			{
-				int line3=0,line4=0,diag13=0,diag14=0,full_amount=0, diag15 = 0, diag16 = 0, diag17 = 0, diag18 = 0, uworinazvania = 0;
+				int line3=0,line4=0,diag13=0,diag14=0,full_amount=0, diag15 = 0, diag16 = 0, diag17 = 0, diag18 = 0;
 
 				for(int x=0;x < obT.Length;x++)
 				{
@@ -618,7 +618,7 @@ namespace Krest
 					for(int y=0;y < obT.Length;y++)
 					{
 						line3 += obT[x][y].mean;
-						uworinazvania += obT[x][y].mean;
+						full_amount += obT[x][y].mean;
 						line4 += obT[y][x].mean;
 						// Likewise a row or column wins with its first four or its last four cells.
 						if(y == 4)
@@ -647,7 +647,7 @@ namespace Krest
 					line3 = 0;
 					line4 = 0;
 					// Totals of 73 or 77 for the whole board are the 5x5 draw values.
-					if(uworinazvania == steamate3 || uworinazvania == steamate4)
+					if(full_amount == stalemate3 || full_amount == stalemate4)
 					{
 						BlockArray();
 						game_is_over = true;
