@@ -808,15 +808,13 @@ namespace Krest
 		/// </summary>
 		public void SudokuSetUp()
 		{
-			int ptX = 45;
-			int ptY = 220;
+			int butX = 45;
+			int butY = 220;
 			gen = new Thread(st);
 			
 			ramka.Visible = false;
 			ramka.Size = new Size(17,17);
-			// Uses the class fields set by StartTheGame. The local ptX and ptY only place the
-			// digit buttons.
-			ramka.Location = new Point(GameForm.ptX - 1,GameForm.ptY - 1);
+			ramka.Location = new Point(ptX - 1,ptY - 1);
 			now_playing = new Point();
 			ramka.Image = Krest.Properties.Resources.g4_ramka;
 			this.Controls.Add(ramka);
@@ -841,7 +839,7 @@ namespace Krest
 					this.Controls.Remove(suBUT[x]);
 					suBUT[x] = new suBT(x);
 					suBUT[x].Size = new Size(size,size);
-					suBUT[x].Location = new Point(ptX + sdvig*x,ptY);
+					suBUT[x].Location = new Point(butX + sdvig*x,butY);
 					suBUT[x].MouseDown +=new MouseEventHandler(this.sudokuBUT_MouseDown);
 					suBUT[x].MouseUp += new MouseEventHandler(this.sudokuBUT_MouseUp);
 					this.Controls.Add(suBUT[x]);
@@ -851,7 +849,7 @@ namespace Krest
 						su[x][y] = new Sudoku();
 						su[x][y].pt = new Point(x,y);
 						su[x][y].Size = new Size(size,size);
-						su[x][y].Location = new Point(GameForm.ptX + sdvig*x,GameForm.ptY + sdvig*y);
+						su[x][y].Location = new Point(ptX + sdvig*x,ptY + sdvig*y);
 						su[x][y].Click += new EventHandler(this.sudokuPIC_Click);
 						this.Controls.Add(su[x][y]);
 						su[x][y].BringToFront();
