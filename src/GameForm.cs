@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Krest;
 using System.Threading;
 
 namespace Krest
@@ -324,8 +323,7 @@ namespace Krest
 
 		private void ShowMF()
 		{
-			Krest.MainForm _mf = new Krest.MainForm(this);
-			this._mf = _mf;
+			this._mf = new Krest.MainForm(this);
 		}
 
 		private void GameForm_Load(object sender, System.EventArgs e)

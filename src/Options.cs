@@ -403,7 +403,7 @@ namespace Krest {
         private void romb_CheckedChanged(object sender, System.EventArgs e) {
             // The message appears only on the check, not on the uncheck, but gametype is set to 3
             // in both cases.
-            if (rombRB.Checked == true) {//определяет активна ли кнопка на форме
+            if (rombRB.Checked) {//определяет активна ли кнопка на форме
                 MessageBox.Show("Игра находится в разработке");
             }
             GameForm.gametype = 3;

@@ -84,12 +84,11 @@ namespace Krest
         }
         protected override void OnClick(EventArgs e)
         {
-            bool l = true;
             GameForm.ramka.Visible = true;
             GameForm.ramka.Location = new Point(this.Location.X - 1, this.Location.Y - 1);
             GameForm.now_playing = new Point(pt.X, pt.Y);
 
-            if (GameForm.hint == l)
+            if (GameForm.hint)
             {
                 for (int i = 0; i < 9; i++)
                 {
