@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Threading;
 
 namespace Krest
 {
@@ -254,10 +253,6 @@ namespace Krest
 		public static Point now_playing;
 
 		public static suBT[] suBUT = new suBT[9];
-
-		static Thread gen = null;
-
-		static ThreadStart st = new ThreadStart(GenerateTable);
 
 		protected override void Dispose(bool disposing)
 		{
@@ -801,14 +796,12 @@ namespace Krest
 
 		/// <summary>
 		/// The board is 9 x 9 with a row of nine digit buttons below it. The clues are filled on
-		/// the form's own thread, since they are its controls; gen is made but not started, so
-		/// the Abort calls in GenerateTable and the close arrow find nothing running.
+		/// the form's own thread, since they are its controls.
 		/// </summary>
 		public void SudokuSetUp()
 		{
 			int butX = 45;
 			int butY = 220;
-			gen = new Thread(st);
 			
 			ramka.Visible = false;
 			ramka.Size = new Size(17,17);
@@ -968,7 +961,6 @@ namespace Krest
 				}
 			}
 			MessageBox.Show("Setup complete");
-			gen.Abort();
 		} 
 
 		private static void Clean()
@@ -1130,10 +1122,6 @@ namespace Krest
         {
             rightArrow.Image = Krest.Properties.Resources.g12_arrow_right;
             rightArrow.Refresh();
-            // SudokuSetUp fills the clues on this thread and never starts gen, so this finds
-            // nothing running.
-            if (gen != null)
-                gen.Abort();
             Close();
         }
         void leftArrow_MouseDown(object sender, MouseEventArgs e)
